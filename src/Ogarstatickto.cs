@@ -24,8 +24,7 @@ public class Ogarstatickto : NetworkBehaviour
         }
 
         // The first clone found while a is true becomes pionekpierwszy. After that, a stays false,
-        // so later clones go through the nested renames instead. The last name assigned is the one
-        // that sticks.
+        // so a later clone takes the first of pionekdrugi, pionektrzeci, pionekczwarty not there yet.
         if (GameObject.Find("pionek1(Clone)"))
         {
             if (a == true)
@@ -37,15 +36,14 @@ public class Ogarstatickto : NetworkBehaviour
                 if (!GameObject.Find("pionekdrugi"))
                 {
                     GameObject.Find("pionek1(Clone)").name = "pionekdrugi";
-                    if (!GameObject.Find("pionetrzeci"))
-                    {
-                        GameObject.Find("pionek1(Clone)").name = "pionektrzeci";
-                        if (!GameObject.Find("pionekczwarty"))
-                        {
-                            GameObject.Find("pionek1(Clone)").name = "pionekczwarty";
-                        }
-
-                    }
+                }
+                else if (!GameObject.Find("pionektrzeci"))
+                {
+                    GameObject.Find("pionek1(Clone)").name = "pionektrzeci";
+                }
+                else if (!GameObject.Find("pionekczwarty"))
+                {
+                    GameObject.Find("pionek1(Clone)").name = "pionekczwarty";
                 }
 
             }

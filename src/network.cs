@@ -21,7 +21,7 @@ public class network : MonoBehaviour {
         przyciskkostka = GameObject.Find("UI/ObrazPergaminUIPLANSZA/RzucKostka");
         buttonstart = GameObject.Find("UI/STARTJUZ");
     }
-    void przyciskstart()
+    public void przyciskstart()
     {
         start = true;
         // Hides the start button, and the pawn placement in Update stops from then on.
