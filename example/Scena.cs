@@ -31,8 +31,9 @@ public static class Scena
         for (int i = 1; i <= 4; i++) Obiekt("PozycjaPionka" + i, null, -i, 0, 5);
 
         var m = Obiekt("Manager").AddComponent<manager>();
-        m.gameObject.AddComponent<ktorygracz>().tekst = napis;
-        m.gameObject.GetComponent<ktorygracz>().enabled = false;
+        var tura = m.gameObject.AddComponent<ktorygracz>();
+        tura.tekst = napis;
+        tura.enabled = false;
         m.gameObject.AddComponent<losuj>();
         m.przycisk = Obiekt("Tekst", ponownie).AddComponent<Text>();
         m.panel = panel;
