@@ -40,28 +40,28 @@ public class manager : MonoBehaviour {
     /// [0], [1], [2].
     /// </summary>
     public void GrajNastepnyGracz() {
-      // losuj.a - 1 + aktualny + 1 is just losuj.a + aktualny. A total of 71 or more wins and
+      // A roll that brings the counter to 71 or more wins and
       // snaps the pawn to pola[71], so pola needs at least 72 entries.
-      if (losuj.a - 1 + aktualny1 + 1 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz IV"))
+      if (losuj.a + aktualny1 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz IV"))
       {
             aktualny1 = 71;
             Win("IV");
             pionki[3].transform.position = pola[aktualny1].transform.GetChild(0).transform.position;
        }
 
-       else if (losuj.a - 1 + aktualny2 + 1 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz I"))
+       else if (losuj.a + aktualny2 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz I"))
        {
             aktualny2 = 71;
             Win("I");
             pionki[0].transform.position = pola[aktualny2].transform.GetChild(0).transform.position;
        }
-       else if (losuj.a - 1 + aktualny3 + 1 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz II"))
+       else if (losuj.a + aktualny3 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz II"))
        {
             aktualny3 = 71;
             Win("II");
             pionki[1].transform.position = pola[aktualny3].transform.GetChild(0).transform.position;
         }
-       else  if (losuj.a - 1 + aktualny4 + 1 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz III"))
+       else  if (losuj.a + aktualny4 >= 71 && gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz III"))
        {
             aktualny4 = 71;
             Win("III");
@@ -80,28 +80,28 @@ public class manager : MonoBehaviour {
             // For example, with a counter of 0 and a roll of 4, the pawn stands on pola[3] and the
             // counter becomes 4.
             pionki[3].transform.position = pola[losuj.a - 1 + aktualny1].transform.GetChild(0).transform.position;
-            aktualny1 = losuj.a - 1 + aktualny1 + 1;
+            aktualny1 += losuj.a;
         }
         else if (gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz I"))
         {
             gracz = "Gracz II";
 
             pionki[0].transform.position = pola[losuj.a - 1 + aktualny2].transform.GetChild(0).transform.position;
-            aktualny2 = losuj.a - 1 + aktualny2 + 1;
+            aktualny2 += losuj.a;
         }
         else if (gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz II"))
         {
              gracz = "Gracz III";
 
             pionki[1].transform.position = pola[losuj.a - 1 + aktualny3].transform.GetChild(0).transform.position;
-            aktualny3 = losuj.a - 1 + aktualny3 + 1;
+            aktualny3 += losuj.a;
         }
         else if (gameObject.GetComponent<ktorygracz>().kto.Equals("Gracz III"))
         {
             gracz = "Gracz IV";
 
             pionki[2].transform.position = pola[losuj.a - 1 + aktualny4].transform.GetChild(0).transform.position;
-            aktualny4 = losuj.a - 1 + aktualny4 + 1;
+            aktualny4 += losuj.a;
         }
         // If kto matched no player name, gracz keeps its last value, or stays empty on the first
         // call.
