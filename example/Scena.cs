@@ -97,7 +97,7 @@ public static class Scena
     public static string Stan()
     {
         var m = GameObject.Find("Manager").GetComponent<manager>();
-        string stan = $"Tura: {m.gameObject.GetComponent<ktorygracz>().tekst.text}\nRzucKostka {Widac("UI/ObrazPergaminUIPLANSZA/RzucKostka")}, STARTJUZ {Widac("UI/STARTJUZ")}, ZagrajPonownie {Widac("UI/ZagrajPonownie")}\nRzut: {losuj.a}\n";
+        string stan = $"Tura: {m.gameObject.GetComponent<ktorygracz>().tekst.text}\nRzucKostka {Widac("UI/ObrazPergaminUIPLANSZA/RzucKostka")}, STARTJUZ {Widac("UI/STARTJUZ")}, ZagrajPonownie {Widac("UI/ZagrajPonownie")}\nRzut: {losuj.wynik}\n";
         for (int i = 0; i < 4; i++) stan += $"pionki[{i}]: {m.pionki[i].transform.position}\n";
         foreach (var o in new[] { "pionekpierwszy", "pionekdrugi", "pionektrzeci", "pionekczwarty" }.Select(GameObject.Find).Where(o => o))
             stan += $"{o.name}: {o.transform.position} {o.GetComponent<MeshRenderer>().material.name}\n";

@@ -2,10 +2,10 @@ using UnityEngine;
 
 public class losuj : MonoBehaviour {
 
-    public static int a;
+    public static int wynik;
 
-    // Called by the dice button RzucKostka: rolls 1 to 6 into a.
+    // Called by the dice button RzucKostka: rolls 1 to 6 into wynik.
     public void Rzuc () {
-        a = Random.Range(1, 7);
+        wynik = Random.Range(1, 7);
     }
 }

@@ -81,7 +81,7 @@ public class GraTests
     [Fact]
     public void RzutDajeOdJednegoDoSzesciu()
     {
-        var rzuty = Enumerable.Range(0, 200).Select(_ => { m.gameObject.GetComponent<losuj>().Rzuc(); return losuj.a; }).ToList();
+        var rzuty = Enumerable.Range(0, 200).Select(_ => { m.gameObject.GetComponent<losuj>().Rzuc(); return losuj.wynik; }).ToList();
         Assert.Equal((1, 6), (rzuty.Min(), rzuty.Max()));
     }
 
@@ -92,11 +92,11 @@ public class GraTests
         for (int i = 0; i < 4; i++)
         {
             Scena.Wykonaj("rzuc");
-            Assert.Equal((losuj.a - 1, nastepni[i]), (X(i), Kto));
+            Assert.Equal((losuj.wynik - 1, nastepni[i]), (X(i), Kto));
         }
         float przed = X(0);
         Scena.Wykonaj("rzuc");
-        Assert.Equal(przed + losuj.a, X(0));
+        Assert.Equal(przed + losuj.wynik, X(0));
     }
 
     [Fact]
@@ -123,6 +123,6 @@ public class GraTests
         Assert.Null(GameObject.Find("UI/Panel"));
         Assert.Null(GameObject.Find("UI/ZagrajPonownie"));
         Scena.Wykonaj("rzuc");
-        Assert.Equal(losuj.a - 1, X(0));
+        Assert.Equal(losuj.wynik - 1, X(0));
     }
 }
